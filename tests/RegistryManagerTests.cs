@@ -26,8 +26,10 @@ namespace GALROTIA.Commons.Tests
         }
 
         [Fact]
-        public void GetOfMissingValueNameReturnsNull()
+        public void GetOfMissingValueNameOrKeyReturnsNull()
         {
+            Assert.Null(manager.GetCURegistryKeyValue(strKey, "First"));
+
             manager.SetCURegistryKeyStringValue(strKey, "First", "one");
 
             Assert.Null(manager.GetCURegistryKeyValue(strKey, "Missing"));

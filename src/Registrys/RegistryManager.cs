@@ -17,6 +17,8 @@ namespace GALROTIA.Commons.Registrys
         {
             // The path is relative to HKEY_CURRENT_USER, and the key is opened read-only.
             RegistryKey objKey = Registry.CurrentUser.OpenSubKey(strKey);
+            // OpenSubKey returns null when the key does not exist yet, e.g. on first run.
+            if (objKey == null) return null;
             // GetValue returns null when no value named strName exists.
             object objRet = objKey.GetValue(strName);
             objKey.Close();

@@ -25,10 +25,16 @@ namespace GALROTIA.Commons.Xml
             XmlSerializer serializer = new XmlSerializer(objtype);
             //書き込むファイルを開く
             System.IO.FileStream fs = new System.IO.FileStream(strFileFullPath, System.IO.FileMode.Create);
-            //シリアル化し、ファイルに書き込む
-            serializer.Serialize(fs, objSettingData);
-            //ファイルを閉じる
-            fs.Close();
+            try
+            {
+                //シリアル化し、ファイルに書き込む
+                serializer.Serialize(fs, objSettingData);
+            }
+            finally
+            {
+                //ファイルを閉じる
+                fs.Close();
+            }
             // Always returns true; a failure to open, serialize or write throws instead of
             // returning false.
             return true;
@@ -62,13 +68,19 @@ namespace GALROTIA.Commons.Xml
             // above apply to deserialization.
             XmlReader reader = XmlReader.Create(fs, settings);
 
-            //XMLファイルから読み込み、逆シリアル化する
-            objSettingData = serializer.Deserialize(reader);
-            //ファイルを閉じる
-            reader.Close();
-            // The reader was created without CloseInput, so closing it leaves the file open; the
-            // stream must be closed separately.
-            fs.Close();
+            try
+            {
+                //XMLファイルから読み込み、逆シリアル化する
+                objSettingData = serializer.Deserialize(reader);
+            }
+            finally
+            {
+                //ファイルを閉じる
+                reader.Close();
+                // The reader was created without CloseInput, so closing it leaves the file open; the
+                // stream must be closed separately.
+                fs.Close();
+            }
 
             // Callers must cast the result to objtype.
             return objSettingData;
